@@ -1,4 +1,0 @@
-public class Program {
-
-	public static void Main (string[] args) { }
-}
