@@ -84,7 +84,7 @@ public class Scene {
 		foreach (var o in Objects) o.SendMessage(message, new PointerEventData());
 	}
 
-	static int Count (GameObject [] objects) { return objects.Count(o => o.activeSelf); }
+	public static int Count (GameObject [] objects) { return objects.Count(o => o.activeSelf); }
 
 	// The turn of a rotation, in degrees.
 	public static double Turn (GameObject g) {

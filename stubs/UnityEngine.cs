@@ -16,7 +16,6 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject;
-		public Transform transform { get { return gameObject.transform; } }
 
 		// Calls the method of that name, private ones too, as the engine's messages do.
 		internal void Call (string method, object value = null) {
