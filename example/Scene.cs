@@ -20,14 +20,14 @@ public class Scene {
 		return c;
 	}
 
-	static GameObject Shown (string name , bool active) {
+	static GameObject Active (string name , bool active) {
 		var g = new GameObject(name);
 		g.SetActive(active);
 		return g;
 	}
 
 	static GameObject [] Hidden (string name , int count) {
-		return Enumerable.Range(1, count).Select(i => Shown(name + i, false)).ToArray();
+		return Enumerable.Range(1, count).Select(i => Active(name + i, false)).ToArray();
 	}
 
 	// Starts from a new player's save, as the game's menu leaves it on first start.
@@ -57,7 +57,7 @@ public class Scene {
 		b.LevelText2 = new GameObject("Text2").AddComponent<TextMesh>();
 		b.StarImages = Hidden("Star", 3);
 		b.GreenSignal = new GameObject("GreenSignal");
-		b.FlareEffect = Shown("Flare", unLocked);
+		b.FlareEffect = Active("Flare", unLocked);
 		return b;
 	}
 
@@ -74,14 +74,15 @@ public class Scene {
 		Complete.RewardText = new GameObject("Reward").AddComponent<Text>();
 		Complete.Money = Enumerable.Range(1, 50).Select(i => 100 * i).ToArray();
 		Complete.FreeGift = new GameObject("FreeGift");
-		Complete.RatePanel = Shown("RatePanel", false);
+		Complete.RatePanel = Active("RatePanel", false);
 		Complete.RateChild = new GameObject("RateChild");
 		Complete.RateBtn = new GameObject("RateBtn");
 		Complete.gameObject.SendMessage("Start");
 	}
 
 	public static void Send (string message) {
-		foreach (var o in Objects) o.SendMessage(message, new PointerEventData());
+		var data = new PointerEventData();
+		foreach (var o in Objects) o.SendMessage(message, data);
 	}
 
 	public static int Count (GameObject [] objects) { return objects.Count(o => o.activeSelf); }
