@@ -39,9 +39,9 @@ public class LevelComplete : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        BGSoundManager.instance.ChangeBGMusic(2, false);
         if (BGSoundManager.instance)
         {
+            BGSoundManager.instance.ChangeBGMusic(2, false);
             BGSoundManager.instance.Sources[0].Play();
             BGSoundManager.instance.Sources[1].Stop();
         }

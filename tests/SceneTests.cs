@@ -55,6 +55,9 @@ public class SceneTests {
 		var music = Scene.Sound.Sources;
 		Assert.Same(Scene.Sound.BGMusic[2], music[0].clip);
 		Assert.True(music[0].isPlaying && !music[0].loop && !music[1].isPlaying);
+		BGSoundManager.instance = null;
+		Scene.Play(2, 3, 0);
+		Assert.Equal(3, PlayerPrefs.GetInt("LevelsUnlocked"));
 	}
 
 	[Theory]
